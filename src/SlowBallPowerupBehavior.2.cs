@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class SlowBallPowerupBehavior : MonoBehaviour {
+
+	public string animationName = "Take 001";
+	/// <summary>
+	/// Each axis spins at a random rate between -1 and 1 degrees per physics step.
+	/// </summary>
+	float rotateX = Random.value * 2 - 1;
+	float rotateY = Random.value * 2 - 1;
+	float rotateZ = Random.value * 2 - 1;
+	public float fallingSpeed = -0.07f;
+
+	void Start () {
+		GetComponent<Animation>()[animationName].wrapMode = WrapMode.Loop;
+	}
+	
+	void FixedUpdate () {
+		transform.Rotate (rotateX, rotateY, rotateZ);
+		transform.Translate (0, fallingSpeed, 0, Space.World); 
+		// Calling Destroy with a delay every step keeps scheduling removal; the item is gone
+		// within 5 seconds of spawning.
+		Destroy(gameObject, 5f);
+	}
+
+	void OnTriggerEnter (Collider other) {
+
+		if ( other.name == "Mid Paddle" )
+		{
+			// Mode 2 is sent to the Ball object, not the paddle.
+			GameObject.Find("Ball").SendMessage("powerupModeAcceptor", 2);
+			Destroy(gameObject);
+		}
+	}
+}
