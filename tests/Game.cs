@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the example's scenes through the real scripts, as a player typing commands would.
+/// </summary>
+static class Game {
+
+	/// <summary>
+	/// A fresh engine with in-memory preferences, the scene loaded, then the commands run.
+	/// </summary>
+	public static string Start (string scene, params string[] commands) {
+		Engine.Reset();
+		Scenes.Add();
+		Engine.Load(scene);
+		Engine.Events.Clear();
+		return Do(commands);
+	}
+
+	/// <summary>
+	/// Runs the commands; returns the events they printed.
+	/// </summary>
+	public static string Do (params string[] commands) {
+		StringWriter output = new StringWriter();
+		foreach (string command in commands) Host.Run(command, output);
+		return output.ToString();
+	}
+
+	public static GUI.Control Control (string text) {
+		return GUI.controls.LastOrDefault(c => c.text == text);
+	}
+
+	/// <summary>
+	/// A click in the middle of the control with this text.
+	/// </summary>
+	public static string Click (string text) {
+		Rect r = Control(text).rect;
+		return Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "click {0} {1}", r.x + r.width / 2, r.y + r.height / 2));
+	}
+}

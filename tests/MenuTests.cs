@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests {
+
+	[Fact]
+	public void LoaderHandsOffToTheMenuWithOneJukeboxPlayingTheMenuSong () {
+		string output = Game.Start("0", "frames 3");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Contains("scene 1 Menu", output);
+		Assert.Contains("sound Jukebox play Menu Song", output);
+		Assert.True(GameObject.Find("Jukebox").GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Theory]
+	[InlineData(100, 500, 500)]
+	[InlineData(300, 200, 300)]
+	public void MenuFoldsTheLastScoreIntoTheHighScoreShown (int highScore, int lastScore, int shown) {
+		Game.Start("0");
+		PlayerPrefs.SetInt("PlayerScore", highScore);
+		PlayerPrefs.SetInt("CurrentScore", lastScore);
+		Game.Do("frames 3");
+		Assert.NotNull(Game.Control("High Score : " + shown));
+		Assert.False(PlayerPrefs.HasKey("CurrentScore"));
+	}
+
+	[Fact]
+	public void QuitButtonQuits () {
+		Game.Start("0", "frames 3", "click 400 280");
+		Assert.True(Engine.hasQuit);
+	}
+
+	[Theory]
+	[InlineData(RuntimePlatform.LinuxPlayer, false)]
+	[InlineData(RuntimePlatform.Android, true)]
+	[InlineData(RuntimePlatform.WindowsEditor, true)]
+	public void EscapeQuitsOnlyOnAndroidAndInTheEditor (RuntimePlatform platform, bool quits) {
+		Game.Start("1");
+		Application.platform = platform;
+		Game.Do("key Escape");
+		Assert.Equal(quits, Engine.hasQuit);
+	}
+
+	[Fact]
+	public void TheTitleSlidesInWithASound () {
+		string output = Game.Start("0", "frames 50");
+		Assert.Contains("animation Title play Slide In", output);
+		Assert.Contains("sound Title play Slide Snap", output);
+		Assert.True(GameObject.Find("Title Text").GetComponent<Renderer>().enabled);
+	}
+}
