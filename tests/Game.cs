@@ -30,6 +30,15 @@ static class Game {
 		return output.ToString();
 	}
 
+	/// <summary>
+	/// From the menu, opens a scene as its buttons and the stage select do, then runs the commands.
+	/// </summary>
+	public static string Open (int scene, params string[] commands) {
+		Do("frames 2");
+		Application.LoadLevel(scene);
+		return Do("frames 2") + Do(commands);
+	}
+
 	public static GUI.Control Control (string text) {
 		return GUI.controls.LastOrDefault(c => c.text == text);
 	}

@@ -31,6 +31,15 @@ public class MenuTests {
 	}
 
 	[Theory]
+	[InlineData(30, "scene 5 Sector 1 Board 01")]
+	[InlineData(100, "scene 2 Stage Select")]
+	[InlineData(150, "scene 3 Setup")]
+	[InlineData(220, "scene 4 About")]
+	public void MenuButtonsOpenTheirScenes (int y, string loaded) {
+		Assert.Contains(loaded, Game.Start("0", "frames 3", "click 400 " + y));
+	}
+
+	[Theory]
 	[InlineData(RuntimePlatform.LinuxPlayer, false)]
 	[InlineData(RuntimePlatform.Android, true)]
 	[InlineData(RuntimePlatform.WindowsEditor, true)]
