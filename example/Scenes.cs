@@ -135,7 +135,8 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// A board (1 to 30): board + 2 blocks in rows of eight, every third board with a moving block.
+	/// A board (1 to 30): board + 2 blocks in rows of eight, taking 1 to 3 hits by row and sector, every
+	/// third board with a moving block.
 	/// </summary>
 	static void Board (int board) {
 		GameObject host = Make("Camera Host", 0, 0);
@@ -165,7 +166,7 @@ public static class Scenes {
 		GameObject blocks = Make("Block Parent", 0, 0);
 		for (int i = 0; i < board + 2; i++) {
 			int row = i / 8;
-			Block(blocks, -5.25f + 1.5f * (i % 8), 8.5f - 0.9f * row, 1 + (row + board) % 3);
+			Block(blocks, -5.25f + 1.5f * (i % 8), 8.5f - 0.9f * row, 1 + (row + (board - 1) / 10) % 3);
 		}
 		if (board % 3 == 0) {
 			switch (board / 3 % 3) {

@@ -39,6 +39,22 @@ static class Game {
 		return Do("frames 2") + Do(commands);
 	}
 
+	public static Transform Find (string name) {
+		return GameObject.Find(name).transform;
+	}
+
+	/// <summary>
+	/// Puts the launched ball just over the block (one of the top row) for a frame, then away from
+	/// everything while its triggers wait out their 0.1 s.
+	/// </summary>
+	public static string Hit (GameObject block) {
+		Transform ball = Find("Ball");
+		ball.position = block.transform.position + new Vector3(0, 0.52f, 0);
+		string output = Do("frames 1");
+		ball.position = new Vector3(0, -0.5f, 0);
+		return output + Do("frames 6");
+	}
+
 	public static GUI.Control Control (string text) {
 		return GUI.controls.LastOrDefault(c => c.text == text);
 	}

@@ -10,6 +10,8 @@ public class MenuTests {
 		Assert.Contains("scene 1 Menu", output);
 		Assert.Contains("sound Jukebox play Menu Song", output);
 		Assert.True(GameObject.Find("Jukebox").GetComponent<AudioSource>().isPlaying);
+		Assert.Contains("sound Jukebox play Level Song", Game.Do("click 400 30", "frames 1"));
+		Assert.Single(Engine.Live(), o => o.name == "Jukebox");
 	}
 
 	[Theory]
