@@ -38,7 +38,8 @@ namespace UnityEngine {
 		static int serials;
 
 		/// <summary>
-		/// Forgets every object, the clock, input, events and preferences (kept in memory after this).
+		/// Forgets every object, the clock, input, events and preferences (kept in memory after this), and
+		/// seeds Random with 0.
 		/// </summary>
 		public static void Reset () {
 			foreach (GameObject o in objects.ToArray()) DestroyNow(o);
@@ -52,6 +53,7 @@ namespace UnityEngine {
 			GUI.controls.Clear();
 			GUI.ClearFocus();
 			PlayerPrefs.UseFile(null);
+			Random.InitState(0);
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			Screen.width = 800;
 			Screen.height = 600;

@@ -5,7 +5,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { Escape = 27 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Moved = 1 }
 
 	public struct Touch {
 		public TouchPhase phase;

@@ -29,7 +29,10 @@ namespace UnityEngine {
 		public static float Distance (Vector3 a, Vector3 b) { return Num.Vector3.Distance(a.ToNumerics(), b.ToNumerics()); }
 		internal static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
-		public override string ToString () { return FormattableString.Invariant($"({x:0.##}, {y:0.##}, {z:0.##})"); }
+		/// <summary>
+		/// To two decimals, with no "-0".
+		/// </summary>
+		public override string ToString () { return FormattableString.Invariant($"({MathF.Round(x, 2) + 0f}, {MathF.Round(y, 2) + 0f}, {MathF.Round(z, 2) + 0f})"); }
 	}
 
 	public struct Quaternion {
