@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -69,8 +68,8 @@ public static class Host {
 	/// Prints the events since the last print, then every GUI control of the last frame.
 	/// </summary>
 	public static void Print (TextWriter output) {
-		foreach (string e in Engine.Events) output.WriteLine(e);
-		Engine.Events.Clear();
+		foreach (string e in Engine.events) output.WriteLine(e);
+		Engine.events.Clear();
 		foreach (GUI.Control control in GUI.controls) output.WriteLine("  " + control);
 	}
 }

@@ -17,7 +17,7 @@ static class Game {
 		Engine.Reset();
 		Scenes.Add();
 		Engine.Load(scene);
-		Engine.Events.Clear();
+		Engine.events.Clear();
 		return Do(commands);
 	}
 

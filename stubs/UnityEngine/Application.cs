@@ -28,10 +28,10 @@ namespace UnityEngine {
 			else Engine.pendingLevel = index;
 		}
 
-		public static void OpenURL (string url) { Engine.Events.Add("url " + url); }
+		public static void OpenURL (string url) { Engine.events.Add("url " + url); }
 
 		public static void Quit () {
-			Engine.Events.Add("quit");
+			Engine.events.Add("quit");
 			Engine.hasQuit = true;
 		}
 	}

@@ -61,7 +61,7 @@ namespace UnityEngine {
 		public void Stop () { isPlaying = false; Record("stop"); }
 
 		void Record (string what) {
-			Engine.Events.Add("sound " + name + " " + what + " " + (clip == null ? "(no clip)" : clip.name));
+			Engine.events.Add("sound " + name + " " + what + " " + (clip == null ? "(no clip)" : clip.name));
 		}
 
 		internal override Component Copy () {
@@ -88,7 +88,7 @@ namespace UnityEngine {
 
 		public bool Play (string animation) {
 			AnimationState state = states[animation];
-			Engine.Events.Add("animation " + name + " play " + animation + (state.speed < 0 ? " backwards" : ""));
+			Engine.events.Add("animation " + name + " play " + animation + (state.speed < 0 ? " backwards" : ""));
 			return true;
 		}
 

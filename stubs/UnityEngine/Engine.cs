@@ -24,7 +24,7 @@ namespace UnityEngine {
 		/// <summary>
 		/// What happened since the host last cleared it: scene loads, sounds, animations, URLs, quit.
 		/// </summary>
-		public static readonly List<string> Events = new List<string>();
+		public static readonly List<string> events = new List<string>();
 
 		public static bool hasQuit;
 
@@ -45,7 +45,7 @@ namespace UnityEngine {
 			foreach (GameObject o in objects.ToArray()) DestroyNow(o);
 			dueToDestroy.Clear();
 			touching.Clear();
-			Events.Clear();
+			events.Clear();
 			hasQuit = false;
 			pendingLevel = -1;
 			Time.frame = Time.levelFrame = 0;
@@ -77,7 +77,7 @@ namespace UnityEngine {
 			Application.loadedLevelName = name;
 			Time.levelFrame = Time.frame;
 			GUI.ClearFocus();
-			Events.Add("scene " + index + " " + name);
+			events.Add("scene " + index + " " + name);
 			// Every object of the scene exists before any Awake runs.
 			loading = new List<GameObject>();
 			build();
