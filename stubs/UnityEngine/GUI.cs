@@ -38,8 +38,15 @@ namespace UnityEngine {
 
 		internal static void ClearFocus () { focus = -1; }
 
+		/// <summary>
+		/// Where the innermost group starts on the screen.
+		/// </summary>
+		static Vector2 Offset () {
+			return groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+		}
+
 		static Rect Record (string kind, Rect position, string text) {
-			Vector2 offset = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+			Vector2 offset = Offset();
 			Rect screen = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
 			controls.Add(new Control { kind = kind, rect = screen, text = text });
 			return screen;
@@ -97,7 +104,7 @@ namespace UnityEngine {
 		}
 
 		public static void BeginGroup (Rect position) {
-			Vector2 offset = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+			Vector2 offset = Offset();
 			groups.Push(new Vector2(offset.x + position.x, offset.y + position.y));
 		}
 
