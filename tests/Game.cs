@@ -63,7 +63,11 @@ static class Game {
 	/// A click in the middle of the control with this text.
 	/// </summary>
 	public static string Click (string text) {
-		Rect r = Control(text).rect;
+		return Click(Control(text));
+	}
+
+	public static string Click (GUI.Control control) {
+		Rect r = control.rect;
 		return Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "click {0} {1}", r.x + r.width / 2, r.y + r.height / 2));
 	}
 }

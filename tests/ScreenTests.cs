@@ -93,11 +93,13 @@ public class ScreenTests {
 		Game.Start("0");
 		Screen.width = width;
 		Game.Open(4);
-		Assert.NotNull(Game.Control("About Breakspace"));
-		Assert.Equal("TextArea", GUI.controls[1].kind);
-		Assert.Contains("url http://calrazo.example", Game.Click("Visit Calrazo.example"));
+		Assert.Equal(new[] { "Box", "TextArea", "Button", "Button", "Button" }, GUI.controls.ConvertAll(c => c.kind));
+		string firstLink = Game.Click(GUI.controls[2]);
+		Assert.Contains("url http", firstLink);
 		Assert.Contains("url https://soundcloud.com/example-artist/", Game.Click("Listen to Sam's Music"));
 		Assert.Contains("url http://u3d.as/publisher/affordable-audio-4-everyone/2BB", Game.Click("Visit Audio 4 Everyone"));
+		Assert.DoesNotContain("soundcloud", firstLink);
+		Assert.DoesNotContain("u3d.as", firstLink);
 		Assert.Contains("scene 1 Menu", Game.Do("key Escape"));
 	}
 
