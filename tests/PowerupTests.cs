@@ -5,11 +5,17 @@ using Xunit;
 public class PowerupTests {
 
 	/// <summary>
-	/// Drops a power-up as a broken block does, just over the Mid Paddle, and lets it fall onto it.
+	/// Drops a power-up at the point as a broken block does.
+	/// </summary>
+	static void Drop<T> (string template, Vector3 at) where T : Component {
+		((GameObject)Object.Instantiate(GameObject.Find(template), at, Quaternion.Euler(0, 0, 0))).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// Drops a power-up just over the Mid Paddle and lets it fall onto it.
 	/// </summary>
 	static string Catch<T> (string template) where T : Component {
-		Vector3 over = Game.Find("Paddle").position + new Vector3(0.7f, 1f, 0);
-		((GameObject)Object.Instantiate(GameObject.Find(template), over, Quaternion.Euler(0, 0, 0))).AddComponent<T>();
+		Drop<T>(template, Game.Find("Paddle").position + new Vector3(0.7f, 1f, 0));
 		return Game.Do("frames 15");
 	}
 
@@ -147,8 +153,8 @@ public class PowerupTests {
 	public void PowerUpsNotCaughtFallAndAreGoneWithinTheirTime () {
 		Game.Start("0");
 		Game.Open(5);
-		((GameObject)Object.Instantiate(GameObject.Find("Template-BreakerBall"), new Vector3(-5, 5, 0), Quaternion.Euler(0, 0, 0))).AddComponent<BreakerPowerupBehavior>();
-		((GameObject)Object.Instantiate(GameObject.Find("Template-SpeedBall"), new Vector3(5, 5, 0), Quaternion.Euler(0, 0, 0))).AddComponent<SpeedBallPowerupBehavior>();
+		Drop<BreakerPowerupBehavior>("Template-BreakerBall", new Vector3(-5, 5, 0));
+		Drop<SpeedBallPowerupBehavior>("Template-SpeedBall", new Vector3(5, 5, 0));
 		Game.Do("frames 10");
 		Transform breaker = Game.Find("Template-BreakerBall(Clone)"), speed = Game.Find("Template-SpeedBall(Clone)");
 		Assert.True(breaker.position.y < 5);
