@@ -459,7 +459,7 @@ public class BallScript : MonoBehaviour {
 		// ****** Not using a trigger, using position to determine 
 
 		//Check for hold down on joystick
-		if (transform.position.y < -50) {
+		if (transform.position.y < -13) {
 			
 			if (((Input.touchCount > 0) || (Input.GetMouseButtonDown (0))) && (!joyStickHold)) {
 				
@@ -478,7 +478,7 @@ public class BallScript : MonoBehaviour {
 		//This is an O button trigger so that Android does not trigger ball reset on resume
 		//From the entry screen
         if (ballInitStart) {
-    		if (transform.position.y < -30) {
+    		if (transform.position.y < -13) {
     			
     			// send message to the gameobject a ball trail for an efffect
     			if (((Input.touchCount > 0) || (Input.GetMouseButtonDown (0))) && (!joyStickHold)) {

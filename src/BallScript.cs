@@ -41,7 +41,7 @@ private float elevationOverPaddle = 1.2f;
 void Awake(){
 if(PlayerPrefs.HasKey("BallCount"))
 ballLives = PlayerPrefs.GetInt("BallCount");
-else PlayerPrefs.SetInt("BallCount",3); // set one if not there
+else {ballLives = 3; PlayerPrefs.SetInt("BallCount",3);} // set one if not there
 hitOnce = false;
 //Set parent objects
 gameLogic = GameObject.Find("Main Camera");

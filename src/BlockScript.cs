@@ -104,10 +104,6 @@ public class BlockScript : MonoBehaviour {
 				selfDestructSequence ();
 				}
 				
-				// Breaker hits score here and again at the end of this handler, so they count
-				// twice.
-				gameLogic.SendMessage ("ChangeScore",(75/scoreFactor));
-				
 			}	
 		}
 		
@@ -121,6 +117,9 @@ public class BlockScript : MonoBehaviour {
 		
 				// Ghost ball children count as hits too, not just the player's ball.
 				hitCount--;
+				
+				// Add score for the hit
+				gameLogic.SendMessage ("ChangeScore",(75/scoreFactor));
 				
 				// Lower block state to second color after first damage of three
 				if (hitCount == 2) {
@@ -153,9 +152,6 @@ public class BlockScript : MonoBehaviour {
 			selfDestructSequence ();
 			
 		}
-		
-		// Add score for the hit
-		gameLogic.SendMessage ("ChangeScore",(75/scoreFactor));
 		
 	}
 

@@ -11,11 +11,11 @@ public class BreakerPowerupBehavior : MonoBehaviour {
 	public string animationName = "Take 001";
 	
 	/// <summary>
-	/// Field initializers pick a random spin per axis from -1 to 1 degrees per physics tick.
+	/// Start picks a random spin per axis from -1 to 1 degrees per physics tick.
 	/// </summary>
-	private float rotateX = Random.value * 2 - 1;
-	private float rotateY = Random.value * 2 - 1;
-	private float rotateZ = Random.value * 2 - 1;
+	private float rotateX;
+	private float rotateY;
+	private float rotateZ;
 	
 	public float fallingSpeed = -0.07f;
 	
@@ -23,6 +23,9 @@ public class BreakerPowerupBehavior : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		rotateX = Random.value * 2 - 1;
+		rotateY = Random.value * 2 - 1;
+		rotateZ = Random.value * 2 - 1;
 		GetComponent<Animation>()[animationName].wrapMode = WrapMode.Loop;
 	}
 	

@@ -6,12 +6,15 @@ public class SlowBallPowerupBehavior : MonoBehaviour {
 	/// <summary>
 	/// Each axis spins at a random rate between -1 and 1 degrees per physics step.
 	/// </summary>
-	float rotateX = Random.value * 2 - 1;
-	float rotateY = Random.value * 2 - 1;
-	float rotateZ = Random.value * 2 - 1;
+	float rotateX;
+	float rotateY;
+	float rotateZ;
 	public float fallingSpeed = -0.07f;
 
 	void Start () {
+		rotateX = Random.value * 2 - 1;
+		rotateY = Random.value * 2 - 1;
+		rotateZ = Random.value * 2 - 1;
 		GetComponent<Animation>()[animationName].wrapMode = WrapMode.Loop;
 	}
 	

@@ -7,14 +7,17 @@ public class SpeedBallPowerupBehavior : MonoBehaviour {
 	//Speed ball powerup instances
 	public string animationName = "Take 001";
 	
-	private float rotateX = Random.value * 2 - 1;
-	private float rotateY = Random.value * 2 - 1;
-	private float rotateZ = Random.value * 2 - 1;
+	private float rotateX;
+	private float rotateY;
+	private float rotateZ;
 	
 	public float fallingSpeed = -0.07f;
 
 	// Use this for initialization
 	void Start () {
+		rotateX = Random.value * 2 - 1;
+		rotateY = Random.value * 2 - 1;
+		rotateZ = Random.value * 2 - 1;
 		GetComponent<Animation>()[animationName].wrapMode = WrapMode.Loop;
 	}
 	

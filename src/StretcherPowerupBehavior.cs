@@ -7,15 +7,18 @@ public class StretcherPowerupBehavior : MonoBehaviour {
 	//Stretcher Powerup instances
 	public string animationName = "Take 001";
 	
-	private float rotateX = Random.value * 2 - 1;
-	private float rotateY = Random.value * 2 - 1;
-	private float rotateZ = Random.value * 2 - 1;
+	private float rotateX;
+	private float rotateY;
+	private float rotateZ;
 	
 	public float fallingSpeed = -0.07f;
 	
 
 	// Use this for initialization
 	void Start () {
+		rotateX = Random.value * 2 - 1;
+		rotateY = Random.value * 2 - 1;
+		rotateZ = Random.value * 2 - 1;
 		GetComponent<Animation>()[animationName].wrapMode = WrapMode.Loop;
 	}
 	
@@ -38,10 +41,10 @@ public class StretcherPowerupBehavior : MonoBehaviour {
 		if (other.name == "Mid Paddle") {
 			
 			// Change basic paddle to stretcher paddle for a few seconds with effect
-			soundEffect.rPaddleStretcher();
+			soundEffect.rExtender();
 			
 			//Send message to Paddle
-			GameObject.Find ("Paddle").SendMessage("powerupStretcherModeAcceptor");
+			GameObject.Find ("Paddle").SendMessage("powerupModeAcceptor",3);
 			
 			Destroy (gameObject);
 		}

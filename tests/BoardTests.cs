@@ -32,6 +32,9 @@ public class BoardTests {
 		Assert.EndsWith("Balls: 2", GUI.controls[1].text);
 		Game.Do("frames 1");
 		Near(new Vector3(paddle.position.x, -1.8f, 0), ball.position);
+		// A board played first, before the menu has saved a ball count, starts with three.
+		Game.Start("5", "frames 1");
+		Assert.EndsWith("Balls: 3", GUI.controls[1].text);
 	}
 
 	[Fact]
@@ -88,6 +91,12 @@ public class BoardTests {
 		Assert.Matches("sound Main Camera play Block Destroy", Game.Do("frames 1"));
 		Assert.True(block == null);
 		Assert.Equal(left - 1, Game.Find("Block Parent").childCount);
+		Assert.Contains("Score: 00054", GUI.controls[1].text);
+		// Within the ball's 0.1 s, touching the next block neither hits it nor scores.
+		GameObject next = Blocks()[0];
+		ball.position = next.transform.position + new Vector3(0, 0.52f, 0);
+		Game.Do("frames 1");
+		Assert.Equal(new Color(1f, 0.5f, 0.5f).ToString(), next.GetComponent<Renderer>().material.color.ToString());
 		Assert.Contains("Score: 00054", GUI.controls[1].text);
 		Transform debris = Game.Find("Template-DestroyedBlock(Clone)");
 		Vector3 from = debris.position;

@@ -44,7 +44,7 @@ namespace UnityEngine {
 		/// A new instance, its field initialisers run, with the original's public fields copied.
 		/// </summary>
 		internal override Component Copy () {
-			Component copy = (Component)Activator.CreateInstance(GetType());
+			Component copy = (Component)Random.Create(GetType());
 			foreach (var field in GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)) {
 				field.SetValue(copy, field.GetValue(this));
 			}

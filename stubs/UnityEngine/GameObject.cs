@@ -32,7 +32,7 @@ namespace UnityEngine {
 		}
 
 		public T AddComponent<T> () where T : Component {
-			T component = Attach(Activator.CreateInstance<T>());
+			T component = Attach((T)Random.Create(typeof(T)));
 			if (component is MonoBehaviour script) Engine.Awake(script);
 			return component;
 		}

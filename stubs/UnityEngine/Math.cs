@@ -94,9 +94,28 @@ namespace UnityEngine {
 		static System.Random generator = new System.Random();
 
 		/// <summary>
+		/// Set while a script is constructed: the engine refuses random numbers in a script's
+		/// constructor or field initialisers.
+		/// </summary>
+		internal static bool constructing;
+
+		/// <summary>
 		/// A number from 0 to 1.
 		/// </summary>
-		public static float value { get { return (float)generator.NextDouble(); } }
+		public static float value {
+			get {
+				if (constructing) throw new InvalidOperationException("Random.value may not be called from a script's constructor or field initialiser; call it in Awake or Start");
+				return (float)generator.NextDouble();
+			}
+		}
+
+		/// <summary>
+		/// Creates a component as the engine does, with Random closed while its initialisers run.
+		/// </summary>
+		internal static object Create (Type type) {
+			constructing = true;
+			try { return Activator.CreateInstance(type); } finally { constructing = false; }
+		}
 
 		public static void InitState (int seed) { generator = new System.Random(seed); }
 	}
