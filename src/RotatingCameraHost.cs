@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class RotatingCameraHost : MonoBehaviour {
 
-	GameObject gameBall;
+	GameObject ballFollower;
 	public float rotationFactor = 2.0f;
 	float skew;
 
 	void Awake ()
 	{
-		gameBall = GameObject.Find("Ball Follower");
+		ballFollower = GameObject.Find("Ball Follower");
 	}
 
 	void Start () {
@@ -19,7 +19,7 @@ public class RotatingCameraHost : MonoBehaviour {
 	void Update () {
 
 		// Yaw grows with the follower's x, e.g. x = 3 at factor 2 turns the host 6 degrees.
-		skew = gameBall.transform.position.x * rotationFactor;
+		skew = ballFollower.transform.position.x * rotationFactor;
 		transform.eulerAngles = new Vector3(0f, skew, 0f);
 	}
 }
