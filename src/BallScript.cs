@@ -202,8 +202,7 @@ PlayerPrefs.SetInt("TempBalls",ballLives);
 /// already running.
 /// </summary>
 void powerupModeAcceptor(int mode){
-int recievedMode = mode;
-switch(recievedMode){
+switch(mode){
 	case 1: // breaker ball
 		pse.rBreakerBall();
 		breakerMode = true;

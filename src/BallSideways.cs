@@ -15,7 +15,7 @@ float laterTime;
 
 void Awake(){
 ballDirection = new bool[2];//xDir,yDir
-ball = base.gameObject.transform.parent.gameObject;
+ball = transform.parent.gameObject;
 } // Awake()
 
 void OnTriggerEnter(Collider other){
