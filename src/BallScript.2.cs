@@ -87,14 +87,14 @@ public class BallScript : MonoBehaviour {
 	private bool touchStart = false;
 	
 	//Input button positions
-	private Vector3 fp;   // First touch position
+	private Vector3 touchPosition;
 	
 	
 	
 	/// Block Breaker mode
 	//Power up effects on the ball
 	private bool breakerMode;
-	private float laterTime2;
+	private float breakerEndTime;
 	
 	//For halting the ball if a touch event is pending
 	private bool stopAll;
@@ -289,10 +289,10 @@ public class BallScript : MonoBehaviour {
 				if (((transform.position.y < 3.9283) && (transform.position.y > -1)) && ((transform.position.x < 1.90446) && (transform.position.x > -2.06178))) {
 				
 				// Create a trail object ball based on on the current ball's state
-				GameObject temp = (Instantiate(trailBall,transform.position,transform.rotation) as GameObject); //a trail
+				GameObject newTrail = (Instantiate(trailBall,transform.position,transform.rotation) as GameObject); //a trail
 				
 				// Add to object by calling a component
-				temp.AddComponent<BallTrailScript> ();
+				newTrail.AddComponent<BallTrailScript> ();
 				
 				}
 			}
@@ -325,7 +325,7 @@ public class BallScript : MonoBehaviour {
 
 
         //Alternate wall bump sound
-		if (UnityEngine.Random.value > 0.5) {
+		if (Random.value > 0.5) {
 			
 			this.GetComponent<AudioSource>().clip = normalHit;	
 			
@@ -511,11 +511,11 @@ public class BallScript : MonoBehaviour {
 			//Position detected for ball once inside levels
 			if (transform.position.y < 3.9283) {
 				
-				fp = Input.mousePosition;
+				touchPosition = Input.mousePosition;
 #if UNITY_ANDROID
 				if (Input.touchCount > 0) {
 
-					fp = Input.GetTouch(0).position;	
+					touchPosition = Input.GetTouch(0).position;	
 				}
 #endif
 
@@ -528,8 +528,8 @@ public class BallScript : MonoBehaviour {
 					if (ballReset == false) {
 						
 						//Find direction
-						ySpeed = (fp.y - Screen.height/2) * (1.9234f / Screen.height); // * top of screen 
-						xSpeed = (fp.x - Screen.width/2) * (2.1607091f / Screen.width); // right side of screen
+						ySpeed = (touchPosition.y - Screen.height/2) * (1.9234f / Screen.height); // * top of screen 
+						xSpeed = (touchPosition.x - Screen.width/2) * (2.1607091f / Screen.width); // right side of screen
 						
 						
 						//Max speed - SEGFAULT due to if a bug of bounce bugs out on touch position
@@ -620,7 +620,7 @@ public class BallScript : MonoBehaviour {
 			breakerMode = true;
 			
 			//Time is set for 7 seconds beyond the game's current load
-			laterTime2 = Time.timeSinceLevelLoad + 7f;
+			breakerEndTime = Time.timeSinceLevelLoad + 7f;
 		}
 	}
 

@@ -165,10 +165,10 @@ public class BlockScript : MonoBehaviour {
 		GetComponent<Renderer>().material.SetColor("_Emission",new Color (0f,0f,0f));
 		
 		// Create a destroyed block spin piece that flys off
-		GameObject temp = (Instantiate(destroyedBlockTemplate,transform.position,transform.rotation) as GameObject);
+		GameObject destroyedBlock = (Instantiate(destroyedBlockTemplate,transform.position,transform.rotation) as GameObject);
 		
 		// Add to object by calling a component
-		temp.AddComponent<DestroyedBlockScript> ();
+		destroyedBlock.AddComponent<DestroyedBlockScript> ();
 			
 		// Call the powerup chooser
 		powerupModeChooser ();

@@ -83,8 +83,8 @@ public class GhostBallScript : MonoBehaviour {
 			}
 			
 			// Create a trail object ball based on the current ball's state
-			GameObject temp = (Instantiate(trailBall,transform.position,transform.rotation) as GameObject);
-			temp.AddComponent<BallTrailScript> ();
+			GameObject newTrail = (Instantiate(trailBall,transform.position,transform.rotation) as GameObject);
+			newTrail.AddComponent<BallTrailScript> ();
 			
 			//Destroy when fallen off the screen
 			if (transform.position.y < -15f) {

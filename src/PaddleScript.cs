@@ -4,7 +4,7 @@ public class PaddleScript : MonoBehaviour {
 
 	public AudioClip openingClosingSound;
 	public float sensitivity;
-	float translaPadX;
+	float touchDeltaX;
 	GameObject pSoundEffects;
 	float laterTime;
 	bool stretcherMode;
@@ -45,8 +45,8 @@ public class PaddleScript : MonoBehaviour {
 			Touch touch1 = Input.GetTouch(0);
 			if ( touch1.phase == TouchPhase.Moved )
 			{
-			 translaPadX = Input.GetTouch(0).deltaPosition.x;
-			transform.Translate(translaPadX * sensitivity, 0, 0);
+			 touchDeltaX = Input.GetTouch(0).deltaPosition.x;
+			transform.Translate(touchDeltaX * sensitivity, 0, 0);
 			}
 		}
 

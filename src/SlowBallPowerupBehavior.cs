@@ -40,12 +40,12 @@ public class SlowBallPowerupBehavior : MonoBehaviour {
 			
 			soundEffect.rSlowBall();
 			
-			GameObject fBall = GameObject.Find ("Ball");
-			BallScript fVAcc = fBall.GetComponent<BallScript>();
+			GameObject ball = GameObject.Find ("Ball");
+			BallScript ballScript = ball.GetComponent<BallScript>();
 			
 			// 0.05 is half the default 0.1; it applies from the next launch and is never reset
 			// here.
-			fVAcc.startSpeed = 0.05F;
+			ballScript.startSpeed = 0.05F;
 
 			Destroy (gameObject);
 		}

@@ -39,16 +39,16 @@ public class SpeedBallPowerupBehavior : MonoBehaviour {
 			
 			GameObject powerSound = GameObject.Find ("Powerup Sound Effects");
             
-            PowerupSoundEffects PwSex = powerSound.GetComponent<PowerupSoundEffects>();
+            PowerupSoundEffects soundEffect = powerSound.GetComponent<PowerupSoundEffects>();
 			
-			PwSex.rSpeedBall();
+			soundEffect.rSpeedBall();
 			
-			GameObject fBall = GameObject.Find ("Ball");
-			BallScript fVAcc = fBall.GetComponent<BallScript>();
+			GameObject ball = GameObject.Find ("Ball");
+			BallScript ballScript = ball.GetComponent<BallScript>();
 			
 			// Only startSpeed changes, so the effect shows at the next launch, not on the ball in
 			// flight.
-			fVAcc.startSpeed = 0.15f;
+			ballScript.startSpeed = 0.15f;
 
 			Destroy (gameObject);
 		}
