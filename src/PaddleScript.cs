@@ -45,7 +45,7 @@ public class PaddleScript : MonoBehaviour {
 			Touch touch1 = Input.GetTouch(0);
 			if ( touch1.phase == TouchPhase.Moved )
 			{
-			 touchDeltaX = Input.GetTouch(0).deltaPosition.x;
+			 touchDeltaX = touch1.deltaPosition.x;
 			transform.Translate(touchDeltaX * sensitivity, 0, 0);
 			}
 		}
